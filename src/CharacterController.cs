@@ -19,5 +19,6 @@ public class CharacterController : MonoBehaviour {
 	                
 		}
 		moveDirection.y -= gravity * Time.deltaTime;
+		transform.position += moveDirection * Time.deltaTime;
 	}
 }

@@ -352,7 +352,7 @@ public class CheckLevelLocks : MonoBehaviour
                 iTween.MoveTo(Levels, iTween.Hash("x",-13000, "islocal", true, "time", 0.1f, "easetype", iTween.EaseType.linear));
             break;
             case 15: 
-                iTween.MoveTo(Levels, iTween.Hash("x",-15000, "islocal", true, "time", 0.1f, "easetype", iTween.EaseType.linear));
+                iTween.MoveTo(Levels, iTween.Hash("x",-14000, "islocal", true, "time", 0.1f, "easetype", iTween.EaseType.linear));
             break;
 
             // Counts outside 1..15 scroll back to local x = 0, the start of the list.

@@ -15,9 +15,8 @@ public class EnemyBulletHitPlayer : MonoBehaviour {
             int playercurHealth = PlayerPrefs.GetInt("EnemyBulletHitPlayerHealth");
             PlayerPrefs.SetInt("EnemyBulletHitPlayerHealth",(playercurHealth - 1));
 
-            // The check reads health from before this hit. A stored value of 0 saves -1 and loads
-            // Fail; a stored value of 1 saves 0 and play goes on.
-            if (playercurHealth <= 0)
+            // The check reads health after this hit: the hit that leaves no health loads Fail.
+            if (playercurHealth - 1 <= 0)
             {
                 Debug.Log("LevelFail");
 
