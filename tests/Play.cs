@@ -31,4 +31,8 @@ public abstract class Play
 	protected static string Scene => SceneManager.GetActiveScene().name;
 
 	protected static GameObject Get(string name) => Engine.Objects.First(o => o.name == name);
+
+	protected static int Line(string text) => Engine.Log.IndexOf(text);
+
+	protected static string[] AdsShown => Engine.Log.Where(l => l.EndsWith("ad shown")).ToArray();
 }
