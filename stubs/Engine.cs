@@ -70,7 +70,7 @@ namespace UnityEngine
 			Time.deltaTime = 0;
 			Time.timeScale = 1f;
 			AudioListener.volume = 1f;
-			PrefsFile = null;
+			prefsFile = null;
 			PlayerPrefs.DeleteAll();
 			Advertisements.Advertisement.isInitialized = false;
 			StartApp.StartAppWrapper.Reset();
