@@ -34,7 +34,8 @@ public class BulletHit : MonoBehaviour {
 					_targetText.text = _target.ToString();
 				}
 
-				StartCoroutine(DestroyVehicle(gameObject,0.1f));
+				// Runs on the kept GameConfigs object: deactivating this vehicle would stop its own coroutines.
+				GameConfigs.mee.StartCoroutine(DestroyVehicle(gameObject,0.1f));
 
 				int _health=PlayerPrefs.GetInt ("PlayerHealth");
 				Debug.Log("health="+_health);

@@ -225,7 +225,7 @@ public class NewMenuButtonActions : MonoBehaviour {
 
 	/// <summary>
 	/// Undoes LvlSelNextArrow one page at a time and restores the same rule. For example, at -3000
-	/// it re-shows Level1 to Level3 and slides to -2000, where only Level1 and Level2 stay hidden.
+	/// it re-shows Level3 and slides to -2000, where only Level1 and Level2 stay hidden.
 	/// </summary>
 	public void LvlSelPrevArrow()
 	{
@@ -241,22 +241,22 @@ public class NewMenuButtonActions : MonoBehaviour {
 
 		}else if (Levels.transform.localPosition.x == -2000)
 		{
-			Level1.SetActive (true);
+			Level1.SetActive (false);
 			Level2.SetActive (true);
 			iTween.MoveTo (Levels, iTween.Hash ("x", -1000, "time", .5f, "delay", .05f, "islocal", true, "easetype", iTween.EaseType.easeOutBack));
 
 		}else if (Levels.transform.localPosition.x == -3000)
 		{
-			Level1.SetActive (true);
-			Level2.SetActive (true);
+			Level1.SetActive (false);
+			Level2.SetActive (false);
 			Level3.SetActive (true);
 			iTween.MoveTo (Levels, iTween.Hash ("x", -2000, "time", .5f, "delay", .05f, "islocal", true, "easetype", iTween.EaseType.easeOutBack));
 
 		}else if (Levels.transform.localPosition.x == -4000)
 		{
-			Level1.SetActive (true);
-			Level2.SetActive (true);
-			Level3.SetActive (true);
+			Level1.SetActive (false);
+			Level2.SetActive (false);
+			Level3.SetActive (false);
 			Level4.SetActive (true);
 
 
@@ -265,10 +265,10 @@ public class NewMenuButtonActions : MonoBehaviour {
 		}
 		else if (Levels.transform.localPosition.x == -5000)
 		{
-			Level1.SetActive (true);
-			Level2.SetActive (true);
-			Level3.SetActive (true);
-			Level4.SetActive (true);
+			Level1.SetActive (false);
+			Level2.SetActive (false);
+			Level3.SetActive (false);
+			Level4.SetActive (false);
 			Level5.SetActive (true);
 
 			iTween.MoveTo (Levels, iTween.Hash ("x", -4000, "time", .5f, "delay", .05f, "islocal", true, "easetype", iTween.EaseType.easeOutBack));
@@ -276,11 +276,11 @@ public class NewMenuButtonActions : MonoBehaviour {
 		}
 		else if (Levels.transform.localPosition.x == -6000)
 		{
-			Level1.SetActive (true);
-			Level2.SetActive (true);
-			Level3.SetActive (true);
-			Level4.SetActive (true);
-			Level5.SetActive (true);
+			Level1.SetActive (false);
+			Level2.SetActive (false);
+			Level3.SetActive (false);
+			Level4.SetActive (false);
+			Level5.SetActive (false);
 			Level6.SetActive (true);
 
 			iTween.MoveTo (Levels, iTween.Hash ("x", -5000, "time", .5f, "delay", .05f, "islocal", true, "easetype", iTween.EaseType.easeOutBack));
@@ -288,12 +288,12 @@ public class NewMenuButtonActions : MonoBehaviour {
 		}
 		else if (Levels.transform.localPosition.x == -7000)
 		{
-			Level1.SetActive (true);
-			Level2.SetActive (true);
-			Level3.SetActive (true);
-			Level4.SetActive (true);
-			Level5.SetActive (true);
-			Level6.SetActive (true);
+			Level1.SetActive (false);
+			Level2.SetActive (false);
+			Level3.SetActive (false);
+			Level4.SetActive (false);
+			Level5.SetActive (false);
+			Level6.SetActive (false);
 			Level7.SetActive (true);
 
 			iTween.MoveTo (Levels, iTween.Hash ("x", -6000, "time", .5f, "delay", .05f, "islocal", true, "easetype", iTween.EaseType.easeOutBack));
@@ -301,13 +301,13 @@ public class NewMenuButtonActions : MonoBehaviour {
 		}
 		else if (Levels.transform.localPosition.x == -8000)
 		{
-			Level1.SetActive (true);
-			Level2.SetActive (true);
-			Level3.SetActive (true);
-			Level4.SetActive (true);
-			Level5.SetActive (true);
-			Level6.SetActive (true);
-			Level7.SetActive (true);
+			Level1.SetActive (false);
+			Level2.SetActive (false);
+			Level3.SetActive (false);
+			Level4.SetActive (false);
+			Level5.SetActive (false);
+			Level6.SetActive (false);
+			Level7.SetActive (false);
 			Level8.SetActive (true);
 
 			iTween.MoveTo (Levels, iTween.Hash ("x", -7000, "time", .5f, "delay", .05f, "islocal", true, "easetype", iTween.EaseType.easeOutBack));
@@ -315,14 +315,14 @@ public class NewMenuButtonActions : MonoBehaviour {
 		}
 		else if (Levels.transform.localPosition.x == -9000)
 		{
-			Level1.SetActive (true);
-			Level2.SetActive (true);
-			Level3.SetActive (true);
-			Level4.SetActive (true);
-			Level5.SetActive (true);
-			Level6.SetActive (true);
-			Level7.SetActive (true);
-			Level8.SetActive (true);
+			Level1.SetActive (false);
+			Level2.SetActive (false);
+			Level3.SetActive (false);
+			Level4.SetActive (false);
+			Level5.SetActive (false);
+			Level6.SetActive (false);
+			Level7.SetActive (false);
+			Level8.SetActive (false);
 			Level9.SetActive (true);
 
 			iTween.MoveTo (Levels, iTween.Hash ("x", -8000, "time", .5f, "delay", .05f, "islocal", true, "easetype", iTween.EaseType.easeOutBack));
@@ -330,15 +330,15 @@ public class NewMenuButtonActions : MonoBehaviour {
 		}
 		else if (Levels.transform.localPosition.x == -10000)
 		{
-			Level1.SetActive (true);
-			Level2.SetActive (true);
-			Level3.SetActive (true);
-			Level4.SetActive (true);
-			Level5.SetActive (true);
-			Level6.SetActive (true);
-			Level7.SetActive (true);
-			Level8.SetActive (true);
-			Level9.SetActive (true);
+			Level1.SetActive (false);
+			Level2.SetActive (false);
+			Level3.SetActive (false);
+			Level4.SetActive (false);
+			Level5.SetActive (false);
+			Level6.SetActive (false);
+			Level7.SetActive (false);
+			Level8.SetActive (false);
+			Level9.SetActive (false);
 			Level10.SetActive (true);
 
 			iTween.MoveTo (Levels, iTween.Hash ("x", -9000, "time", .5f, "delay", .05f, "islocal", true, "easetype", iTween.EaseType.easeOutBack));
@@ -346,16 +346,16 @@ public class NewMenuButtonActions : MonoBehaviour {
 		}
 		else if (Levels.transform.localPosition.x == -11000)
 		{
-			Level1.SetActive (true);
-			Level2.SetActive (true);
-			Level3.SetActive (true);
-			Level4.SetActive (true);
-			Level5.SetActive (true);
-			Level6.SetActive (true);
-			Level7.SetActive (true);
-			Level8.SetActive (true);
-			Level9.SetActive (true);
-			Level10.SetActive (true);
+			Level1.SetActive (false);
+			Level2.SetActive (false);
+			Level3.SetActive (false);
+			Level4.SetActive (false);
+			Level5.SetActive (false);
+			Level6.SetActive (false);
+			Level7.SetActive (false);
+			Level8.SetActive (false);
+			Level9.SetActive (false);
+			Level10.SetActive (false);
 			Level11.SetActive (true);
 
 			iTween.MoveTo (Levels, iTween.Hash ("x", -10000, "time", .5f, "delay", .05f, "islocal", true, "easetype", iTween.EaseType.easeOutBack));
@@ -363,17 +363,17 @@ public class NewMenuButtonActions : MonoBehaviour {
 		}
 		else if (Levels.transform.localPosition.x == -12000)
 		{
-			Level1.SetActive (true);
-			Level2.SetActive (true);
-			Level3.SetActive (true);
-			Level4.SetActive (true);
-			Level5.SetActive (true);
-			Level6.SetActive (true);
-			Level7.SetActive (true);
-			Level8.SetActive (true);
-			Level9.SetActive (true);
-			Level10.SetActive (true);
-			Level11.SetActive (true);
+			Level1.SetActive (false);
+			Level2.SetActive (false);
+			Level3.SetActive (false);
+			Level4.SetActive (false);
+			Level5.SetActive (false);
+			Level6.SetActive (false);
+			Level7.SetActive (false);
+			Level8.SetActive (false);
+			Level9.SetActive (false);
+			Level10.SetActive (false);
+			Level11.SetActive (false);
 			Level12.SetActive (true);
 
 			iTween.MoveTo (Levels, iTween.Hash ("x", -11000, "time", .5f, "delay", .05f, "islocal", true, "easetype", iTween.EaseType.easeOutBack));
@@ -381,18 +381,18 @@ public class NewMenuButtonActions : MonoBehaviour {
 		}
 		else if (Levels.transform.localPosition.x == -13000)
 		{
-			Level1.SetActive (true);
-			Level2.SetActive (true);
-			Level3.SetActive (true);
-			Level4.SetActive (true);
-			Level5.SetActive (true);
-			Level6.SetActive (true);
-			Level7.SetActive (true);
-			Level8.SetActive (true);
-			Level9.SetActive (true);
-			Level10.SetActive (true);
-			Level11.SetActive (true);
-			Level12.SetActive (true);
+			Level1.SetActive (false);
+			Level2.SetActive (false);
+			Level3.SetActive (false);
+			Level4.SetActive (false);
+			Level5.SetActive (false);
+			Level6.SetActive (false);
+			Level7.SetActive (false);
+			Level8.SetActive (false);
+			Level9.SetActive (false);
+			Level10.SetActive (false);
+			Level11.SetActive (false);
+			Level12.SetActive (false);
 			Level13.SetActive (true);
 
 			iTween.MoveTo (Levels, iTween.Hash ("x", -12000, "time", .5f, "delay", .05f, "islocal", true, "easetype", iTween.EaseType.easeOutBack));
@@ -400,19 +400,19 @@ public class NewMenuButtonActions : MonoBehaviour {
 		}
 		else if (Levels.transform.localPosition.x == -14000)
 		{
-			Level1.SetActive (true);
-			Level2.SetActive (true);
-			Level3.SetActive (true);
-			Level4.SetActive (true);
-			Level5.SetActive (true);
-			Level6.SetActive (true);
-			Level7.SetActive (true);
-			Level8.SetActive (true);
-			Level9.SetActive (true);
-			Level10.SetActive (true);
-			Level11.SetActive (true);
-			Level12.SetActive (true);
-			Level13.SetActive (true);
+			Level1.SetActive (false);
+			Level2.SetActive (false);
+			Level3.SetActive (false);
+			Level4.SetActive (false);
+			Level5.SetActive (false);
+			Level6.SetActive (false);
+			Level7.SetActive (false);
+			Level8.SetActive (false);
+			Level9.SetActive (false);
+			Level10.SetActive (false);
+			Level11.SetActive (false);
+			Level12.SetActive (false);
+			Level13.SetActive (false);
 			Level14.SetActive (true);
 
 			iTween.MoveTo (Levels, iTween.Hash ("x", -13000, "time", .5f, "delay", .05f, "islocal", true, "easetype", iTween.EaseType.easeOutBack));

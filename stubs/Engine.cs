@@ -118,7 +118,8 @@ namespace UnityEngine
 			{
 				if (t.target != null)
 					Remove(t.target);
-				else if (t.owner.destroyed)
+				// As in Unity, a deactivated object's coroutines stop; its Invokes go on.
+				else if (t.owner.destroyed || t.routine != null && !t.owner.gameObject.activeSelf)
 					continue;
 				else if (t.routine != null)
 					Resume(t.owner, t.routine);

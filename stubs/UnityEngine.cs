@@ -112,7 +112,7 @@ namespace UnityEngine
 			Engine.Later(new Engine.Timer { owner = this, method = methodName, due = Engine.now + time });
 		}
 
-		/// <summary>Runs the routine to its first yield now; it resumes when its WaitForSeconds is over.</summary>
+		/// <summary>Runs the routine to its first yield now; it resumes when its WaitForSeconds is over, unless its object is inactive then.</summary>
 		public void StartCoroutine(IEnumerator routine) => Engine.Resume(this, routine);
 	}
 

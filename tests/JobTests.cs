@@ -69,6 +69,7 @@ public class JobTests : Play
 		Do("click NewMenuButtonActions.LvlSelPrevArrow", "wait 0.6");
 		Assert.Equal(-1000f, Get("Levels").transform.localPosition.x);
 		Assert.True(Get("Level2").activeSelf);
+		Assert.False(Get("Level1").activeSelf);
 	}
 
 	[Fact]
@@ -179,8 +180,10 @@ public class JobTests : Play
 		Assert.True(GameObject.Find("BlastVehicle(Clone)").activeSelf);
 		Do("wait 2.1");
 		Assert.Null(GameObject.Find("BlastVehicle(Clone)"));
+		Assert.Equal(0f, Get("MeshFireCarHit").transform.position.z);
 		Do("hit Car2 bullet", "wait 0.9");
 		Assert.Equal("MainLevel", Scene);
+		Assert.DoesNotContain(Engine.Objects, o => o.name == "Car1");
 		Do("wait 0.2");
 		Assert.Equal("Complete", Scene);
 	}
