@@ -64,7 +64,7 @@ public class BulletHit : MonoBehaviour {
 		Item1.HideItem();
 		Vehicle.SetActive(false);
 
-		GameObject VehicleOnFire = Instantiate (BlastVehicle, Vehicle.transform.position, Vehicle.transform.rotation) as GameObject;
+		GameObject VehicleOnFire = Instantiate (BlastVehicle, Vehicle.transform.position, Vehicle.transform.rotation);
 		Destroy (VehicleOnFire,2.0f);
 
 		yield return new WaitForSeconds (delayTime);

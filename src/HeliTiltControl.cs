@@ -16,8 +16,8 @@ public class HeliTiltControl : MonoBehaviour {
 		// While collided, each frame clears pitch and roll, keeps the heading and freezes physics.
 		if(collided == true)
 		{
-			transform.gameObject.transform.rotation = Quaternion.Euler(0, transform.eulerAngles.y,0);
-			transform.gameObject.GetComponent<Rigidbody>().isKinematic = true;
+			transform.rotation = Quaternion.Euler(0, transform.eulerAngles.y,0);
+			GetComponent<Rigidbody>().isKinematic = true;
 		}
 	}
 
@@ -38,7 +38,7 @@ public class HeliTiltControl : MonoBehaviour {
 	void MakeCollFalse()
 	{
 		collided = false;
-		transform.gameObject.GetComponent<Rigidbody>().isKinematic = false;
+		GetComponent<Rigidbody>().isKinematic = false;
 	}
 
 }
