@@ -60,8 +60,8 @@ public class BulletHit : MonoBehaviour {
 	}
 
 	IEnumerator DestroyVehicle(GameObject Vehicle, float delayTime){
-		bl_MiniMapItem Item1 = Vehicle.GetComponent("bl_MiniMapItem") as bl_MiniMapItem;
-		Item1.HideItem();
+		bl_MiniMapItem Item = Vehicle.GetComponent("bl_MiniMapItem") as bl_MiniMapItem;
+		Item.HideItem();
 		Vehicle.SetActive(false);
 
 		GameObject VehicleOnFire = Instantiate (BlastVehicle, Vehicle.transform.position, Vehicle.transform.rotation);

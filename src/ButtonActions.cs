@@ -59,15 +59,15 @@ public class ButtonActions : MonoBehaviour {
 		if (PlayerPrefs.GetInt("SoundValue") == 1) {
 			PlayerPrefs.SetInt("SoundValue",0);
 			AudioListener.volume = 0.0f;
-			var _target1 = GameObject.Find("MusicText").GetComponent<Text>();
-					_target1.text = "Music Off";
+			var _musicText = GameObject.Find("MusicText").GetComponent<Text>();
+					_musicText.text = "Music Off";
 		}
 		
 		else {
 			PlayerPrefs.SetInt("SoundValue",1);
 			AudioListener.volume = 1.0f;
-			var _target1 = GameObject.Find("MusicText").GetComponent<Text>();
-			_target1.text = "Music On";
+			var _musicText = GameObject.Find("MusicText").GetComponent<Text>();
+			_musicText.text = "Music On";
 		}
 
 	}

@@ -17,7 +17,7 @@ public class NumbersBgAnim : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		RotateMap ();
+		NumbersBgMove ();
 		TextPatchMove ();
 		MovePoint ();
 		Rotateicon ();
@@ -47,7 +47,7 @@ public class NumbersBgAnim : MonoBehaviour {
 		Invoke ("MovePointDirection", 0.5f);
 	}
 	
-	void RotateMap()
+	void NumbersBgMove()
 	{
 		if(MoveRight)
 		{
