@@ -14,8 +14,7 @@ public class CarDriving : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		Vector3 endpoint = mt_endPoint.position;
-		_startDist = Vector3.Distance (mv_startPoint, endpoint);
+		_startDist = Vector3.Distance (mv_startPoint, mt_endPoint.position);
 		CarDrive ();
 	}
 
@@ -30,9 +29,9 @@ public class CarDriving : MonoBehaviour {
 
 			mb_moveBack=true;
 			if(Vector3.Distance(transform.position, mt_endPoint.position)<_startDist){
-				Vector3 _mVStart=mv_startPoint;
-				_mVStart.y = transform.position.y;
-				transform.LookAt(_mVStart);
+				Vector3 _startPoint=mv_startPoint;
+				_startPoint.y = transform.position.y;
+				transform.LookAt(_startPoint);
 				transform.Translate (Vector3.forward * Time.deltaTime * mf_carSpeed);
 			}
 			else{
